@@ -1,0 +1,19 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class BtnLoadsScene : MonoBehaviour
+{
+    void Start()
+    {
+
+    }
+
+    void Update()
+    {
+
+    }
+    public void LoadScene(string scenestring)
+    {
+        SceneManager.LoadScene(scenestring);
+    }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class LastPlatform : MonoBehaviour
+{
+    void Start()
+    {
+
+    }
+
+    void Update()
+    {
+
+    }
+}
