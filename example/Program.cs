@@ -8,13 +8,13 @@ Console.WriteLine("Space to play");
 while (Console.ReadKey(true).Key != ConsoleKey.Spacebar) { }
 new GameObject().AddComponent<BtnLoadsScene>().LoadScene("Level");
 Level level = new();
+Player_Controls player = level.player;
+AudioSource song = level.music.musicSource;
 while (SceneManager.loaded == "Level")
 {
     bool space = false;
     while (Console.KeyAvailable) space |= Console.ReadKey(true).Key == ConsoleKey.Spacebar;
     level.Frame(space);
-    Player_Controls player = level.player;
-    AudioSource song = level.music.musicSource;
     Console.Write($"\r{player.transform.position.z,3:0} m {(song.isPlaying ? song.clip.name : "none"),-7} {player.characterMesh.material?.name,-7} {player.platsTouched}/{player.platsTouchedLimit} {(player.isCollidingPlatform ? "PLATFORM" : ""),-8}");
     System.Threading.Thread.Sleep(20);
 }
